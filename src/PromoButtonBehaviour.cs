@@ -1,0 +1,19 @@
+using UnityEngine;
+
+/// <summary>
+/// Shows the offers button only after 6 races and only while some offer is still available.
+/// </summary>
+public class PromoButtonBehaviour : MonoBehaviour
+{
+	private void Awake()
+	{
+		if (DataManager.RaceCount < 6)
+		{
+			Utils.Active(base.gameObject, false);
+		}
+		else
+		{
+			Utils.Active(base.gameObject, PromoManager.Data.HasPromosToShow());
+		}
+	}
+}

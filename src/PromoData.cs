@@ -1,0 +1,114 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Holds one record per offer type and decides which are shown and in what order.
+/// </summary>
+public class PromoData
+{
+    private Dictionary<PromoSubPopups, PromoRecord> _promos = new Dictionary<PromoSubPopups, PromoRecord>();
+
+    /// <summary>
+    /// Divisor for rotating the top offer; HasPromosToShow overwrites it, so call that before
+    /// GetPromos.
+    /// </summary>
+    private int _availablePromos = 4;
+
+    public PromoData()
+    {
+        _promos.Add(PromoSubPopups.SaleStarter, new PromoRecord(PromoSubPopups.SaleStarter));
+        _promos.Add(PromoSubPopups.SaleAllChars, new PromoRecord(PromoSubPopups.SaleAllChars));
+        _promos.Add(PromoSubPopups.SaleCoins, new PromoRecord(PromoSubPopups.SaleCoins));
+        _promos.Add(PromoSubPopups.SaleAllCharNCoins, new PromoRecord(PromoSubPopups.SaleAllCharNCoins));
+    }
+
+    public bool HasPromosToShow()
+    {
+        int num = 0;
+        foreach (PromoRecord value in _promos.Values)
+        {
+            if (value.ShowPromo())
+            {
+                num++;
+            }
+            else
+            {
+				// A hidden offer with no store price yet makes the whole check fail, so nothing is
+				// shown until prices arrive.
+				if (value.GetPrice() == string.Empty)
+				{
+					if (Debug.isDebugBuild)
+					{
+						Debug.LogError("Price Neatnāca... " + value.Type);
+					}
+					return false;
+				}
+            }
+        }
+        _availablePromos = num;
+        return num > 0;
+    }
+
+    public List<PromoRecord> GetPromos(int value)
+    {
+        List<PromoRecord> list = new List<PromoRecord>();
+        // Picks which offer goes first, e.g. value 5 with 4 available gives 1, matched against the
+        // enum value of Type. If HasPromosToShow last counted zero, this divides by zero.
+        int num = value % _availablePromos;
+        PromoRecord item = null;
+        foreach (PromoRecord value2 in _promos.Values)
+        {
+            if (!value2.ShowPromo())
+            {
+                continue;
+            }
+            // Matches the enum value, not the position among visible offers, so with hidden offers
+            // the chosen slot may match nothing and the order stays as stored.
+            if (num == (int)value2.Type)
+            {
+                item = value2;
+                continue;
+            }
+            list.Add(value2);
+        }
+        if (item != null)
+        {
+            list.Insert(0, item);
+        }
+        return list;
+    }
+
+    public void BuyPromo(PromoSubPopups type, bool withCoins = true)
+    {
+        if (type == PromoSubPopups.None)
+        {
+            return;
+        }
+        if (!_promos.ContainsKey(type))
+        {
+            return;
+        }
+        _promos[type].BuyPromo(withCoins);
+    }
+
+    public PromoSubPopups StringToPromoEnum(string value)
+    {
+        string text = value;
+        // A null value falls through to None.
+        if (text != null)
+        {
+            switch (text)
+            {
+                case "offer_1":
+                    return PromoSubPopups.SaleStarter;
+                case "offer_2":
+                    return PromoSubPopups.SaleAllChars;
+                case "offer_3":
+                    return PromoSubPopups.SaleCoins;
+                case "offer_4":
+                    return PromoSubPopups.SaleAllCharNCoins;
+            }
+        }
+        return PromoSubPopups.None;
+    }
+}
