@@ -1,4 +1,4 @@
-using SimpleJSON;
+using fgl.SimpleJSON;
 using System.Collections.Generic;
 using UnityEngine;
 using System;

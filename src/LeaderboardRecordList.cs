@@ -1,5 +1,5 @@
 using System;
-using SimpleJSON;
+using fgl.SimpleJSON;
 
 
 public class LeaderboardRecordList {

@@ -31,8 +31,8 @@ public class PromoBehaviour : MonoBehaviour
 	{
 		// Clear the previous instances first, since OnEnable and SetTopPromo both rebuild the list
 		// and would otherwise stack duplicates.
-		PromoSubpopupBehaviour[] componentsInChildren = transform.GetComponentsInChildren<PromoSubpopupBehaviour>();
-		foreach (PromoSubpopupBehaviour promoSubpopupBehaviour in componentsInChildren)
+		PromoSubBehaviour[] componentsInChildren = transform.GetComponentsInChildren<PromoSubBehaviour>();
+		foreach (PromoSubBehaviour promoSubpopupBehaviour in componentsInChildren)
 		{
 			Object.Destroy(promoSubpopupBehaviour.gameObject);
 		}

@@ -1,0 +1,7 @@
+public enum BikeUpgradeType
+{
+	TOP_SPEED,
+	ACCELERATION,
+	BRAKES,
+	JUMPS
+}

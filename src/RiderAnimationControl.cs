@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class RiderAnimationControl : MonoBehaviour
+{
+	public RiderType Type;
+}
