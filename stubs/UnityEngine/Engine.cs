@@ -65,10 +65,15 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Empties the scene, the registered prefabs and the physics settings.
+		/// Unloads the scene (its active objects are disabled first), the registered prefabs and
+		/// the physics settings.
 		/// </summary>
 		public static void Reset()
 		{
+			foreach (GameObject root in objects.Where(gameObject => gameObject.transform.parent == null && gameObject.activeInHierarchy).ToList())
+			{
+				root.SetActive(false);
+			}
 			objects.Clear();
 			Resources.prefabs.Clear();
 			Physics2D.ignored.Clear();
