@@ -36,7 +36,6 @@ namespace fgl.SimpleJSON
 		public JSONNode this[string key]
 		{
 			get { return new JSONNode((node as JsonObject)?[key], node as JsonObject, key); }
-			set { ((JsonObject)node)[key] = value.node?.DeepClone(); }
 		}
 
 		public int AsInt

@@ -103,24 +103,7 @@ namespace UnityEngine
 
 	public class Behaviour : Component
 	{
-		bool _enabled = true;
-
-		public bool enabled
-		{
-			get { return _enabled; }
-			set
-			{
-				if (_enabled == value)
-				{
-					return;
-				}
-				_enabled = value;
-				if (gameObject.activeInHierarchy && this is MonoBehaviour behaviour)
-				{
-					behaviour.Call(value ? "OnEnable" : "OnDisable");
-				}
-			}
-		}
+		public bool enabled { get; set; } = true;
 	}
 
 	public class MonoBehaviour : Behaviour
