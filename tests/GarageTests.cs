@@ -9,6 +9,18 @@ public class GarageTests : GameTest
 
 	GameObject Row0 { get { return Scene.Garage.UpgradePanel.transform.Find("ScrollView/Content/Row0").gameObject; } }
 
+	/// <summary>
+	/// The garage after a race, showing the first bike's upgrades; returns the first row's buy button.
+	/// </summary>
+	GameObject ShowUpgradesWithCoins(int coins)
+	{
+		DataManager.RaceCount = 1;
+		DataManager.Coins = coins;
+		OpenGarage();
+		Scene.Garage.ShowBike(BikeLineupManager.data.GetBikeByID(1));
+		return Row0.transform.Find("Button").gameObject;
+	}
+
 	[Fact]
 	public void LockedBikeShowsBuyPanelWithGroupedPriceAndRequirements()
 	{
@@ -32,27 +44,19 @@ public class GarageTests : GameTest
 	[Fact]
 	public void UpgradeBuysNextLevelWithCoinsAndRefreshesRowAndPanel()
 	{
-		DataManager.RaceCount = 1;
-		DataManager.Coins = 250;
-		OpenGarage();
-		Scene.Garage.ShowBike(BikeLineupManager.data.GetBikeByID(1));
-		Engine.Click(Row0.transform.Find("Button").gameObject);
+		Engine.Click(ShowUpgradesWithCoins(250));
 		Assert.Equal(150, DataManager.Coins);
 		Assert.Equal("1/10", TextOf(Row0.transform, "LevelTxt"));
 		Assert.Equal("200", TextOf(Row0.transform, "Button/Text"));
 		Assert.Equal("Top speed", TextOf(Row0.transform, "TypeTxt"));
-		Assert.Equal(1, Row0.GetComponent<Transform>().Find("ScrollView/Content").GetComponentsInChildren<Image>().Count(bar => bar.sprite.name == "Reached"));
+		Assert.Equal(1, Row0.transform.Find("ScrollView/Content").GetComponentsInChildren<Image>().Count(bar => bar.sprite.name == "Reached"));
 		Assert.Equal("2%", Scene.Garage.UpgradePanel.PerformanceText.text);
 	}
 
 	[Fact]
 	public void UpgradeWithoutEnoughCoinsOrAtLevelTenChangesNothing()
 	{
-		DataManager.RaceCount = 1;
-		DataManager.Coins = 99;
-		OpenGarage();
-		Scene.Garage.ShowBike(BikeLineupManager.data.GetBikeByID(1));
-		GameObject button = Row0.transform.Find("Button").gameObject;
+		GameObject button = ShowUpgradesWithCoins(99);
 		Engine.Click(button);
 		Assert.Equal(99, DataManager.Coins);
 		Assert.Equal("0/10", TextOf(Row0.transform, "LevelTxt"));
