@@ -74,7 +74,7 @@ public class Scene
 		Garage.BuyPanel.PerformanceText = Label("Performance", Garage.BuyPanel.Background.gameObject);
 		Garage.BuyPanel.BackgroundWR = Child("BackgroundWR", buy).transform;
 		Garage.BuyPanel.PerformanceTextWR = Label("Performance", Garage.BuyPanel.BackgroundWR.gameObject);
-		GameObject requirements = Child("Requirements", Garage.BuyPanel.BackgroundWR.gameObject);
+		GameObject requirements = Child("Requirements", Garage.BuyPanel.Background.gameObject);
 		Garage.BuyPanel.BikeRequirementsBehaviour = requirements.AddComponent<BikeRequirementsBehaviour>();
 		Garage.BuyPanel.BikeRequirementsBehaviour.RequirementText = Label("Text", requirements);
 		Garage.BuyPanel.MoneyText = Label("Price", buy);

@@ -79,10 +79,10 @@ public class BuyPanelBehaviour : MonoBehaviour
 	/// </summary>
 	private void ShowBackgroundRequirements(bool withRequirements)
 	{
-		// Exactly one background is active: BackgroundWR when the bike has requirements,
-		// Background when it has none.
-		this.Background.gameObject.SetActive(!withRequirements);
-		this.BackgroundWR.gameObject.SetActive(withRequirements);
+		// Exactly one background is active: Background when the bike has requirements,
+		// BackgroundWR when it has none.
+		this.Background.gameObject.SetActive(withRequirements);
+		this.BackgroundWR.gameObject.SetActive(!withRequirements);
 		
 		if (withRequirements)
 		{

@@ -29,10 +29,9 @@ public class ClaimGiftPanelBehaviour : MonoBehaviour
 
     private void OnClaim()
     {
-        if (_onClaimed != null) { _onClaimed(); }
         this.gameObject.SetActive(false);
         // The callback and close happen even for empty or used gifts; only the grant is skipped.
-        if (_rewardCount <= 0 || _usageRecord.Usage == GiftBoxUsage.Used) { return; }
+        if (_rewardCount <= 0 || _usageRecord.Usage == GiftBoxUsage.Used) { if (_onClaimed != null) { _onClaimed(); } return; }
         switch (_rewardType)
         {
             case RewardType.Coins:
@@ -44,6 +43,8 @@ public class ClaimGiftPanelBehaviour : MonoBehaviour
         }
         // A repeated claim then returns at the guard, so the reward is added once.
         _usageRecord.MarkUsed();
+        // Called once the gift is marked used, so the gift box hides at once.
+        if (_onClaimed != null) { _onClaimed(); }
     }
 
     void OnEnable()

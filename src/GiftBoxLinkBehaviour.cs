@@ -42,7 +42,7 @@ public class GiftBoxLinkBehaviour : MonoBehaviour, IPoolableItem
 		while (true)
 		{
 			// Hide stops this coroutine, but the current pass still runs to the yield.
-			if(_giftBoxUsageRecord.Usage == GiftBoxUsage.Used)
+			if(_giftBoxUsageRecord == null || _giftBoxUsageRecord.Usage == GiftBoxUsage.Used)
 			{
 				Hide();
 			}

@@ -53,8 +53,8 @@ public class PromoData
     {
         List<PromoRecord> list = new List<PromoRecord>();
         // Picks which offer goes first, e.g. value 5 with 4 available gives 1, matched against the
-        // enum value of Type. If HasPromosToShow last counted zero, this divides by zero.
-        int num = value % _availablePromos;
+        // enum value of Type. If HasPromosToShow last counted zero, no offer goes first.
+        int num = _availablePromos > 0 ? value % _availablePromos : 0;
         PromoRecord item = null;
         foreach (PromoRecord value2 in _promos.Values)
         {

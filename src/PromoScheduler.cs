@@ -85,7 +85,7 @@ public class PromoScheduler
 		if (withIncreaseOfTime)
 		{
 			// The popup already holds the old value; the next one uses the advanced index.
-			LastScheduledPromoOnTop = _scheduledPromoOnTop;
+			LastScheduledPromoOnTop = _scheduledPromoOnTop + 1;
 		}
 		if (withIncreaseOfTime)
 		{

@@ -28,14 +28,14 @@ public class GarageTests : GameTest
 		Scene.Garage.ShowBike(BikeLineupManager.data.GetBikeByID(18));
 		Assert.True(Buy.gameObject.activeSelf);
 		Assert.Equal("1 250 000", Buy.MoneyText.text);
-		Assert.Equal("0%", Buy.PerformanceTextWR.text);
-		Assert.True(Buy.BackgroundWR.gameObject.activeSelf);
-		Assert.False(Buy.Background.gameObject.activeSelf);
-		Assert.Equal("Win 500 cups to unlock", TextOf(Buy.BackgroundWR, "Requirements/Text"));
-
-		Scene.Garage.ShowBike(BikeLineupManager.data.GetBikeByID(2));
+		Assert.Equal("0%", Buy.PerformanceText.text);
 		Assert.True(Buy.Background.gameObject.activeSelf);
 		Assert.False(Buy.BackgroundWR.gameObject.activeSelf);
+		Assert.Equal("Win 500 cups to unlock", TextOf(Buy.Background, "Requirements/Text"));
+
+		Scene.Garage.ShowBike(BikeLineupManager.data.GetBikeByID(2));
+		Assert.True(Buy.BackgroundWR.gameObject.activeSelf);
+		Assert.False(Buy.Background.gameObject.activeSelf);
 
 		Scene.Garage.ShowBike(BikeLineupManager.data.GetBikeByID(1));
 		Assert.False(Buy.gameObject.activeSelf);

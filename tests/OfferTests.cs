@@ -54,7 +54,7 @@ public class OfferTests : GameTest
 		Assert.False(UIManager.CheckIfPopupInTheList(GameScreenType.Garage, PopupType.PopupPromo));
 		Races(6, 6);
 		Assert.True(UIManager.CheckIfPopupInTheList(GameScreenType.Garage, PopupType.PopupPromo));
-		Assert.Equal("{\"ScheduledPromoOnTop\":1,\"LastScheduledPromoOnTop\":0,\"LastRaceCheck\":6,\"RegularCounter\":0}", File.ReadAllText(DataManager.PromoCacheFilePath + "Promos.moto"));
+		Assert.Equal("{\"ScheduledPromoOnTop\":1,\"LastScheduledPromoOnTop\":1,\"LastRaceCheck\":6,\"RegularCounter\":0}", File.ReadAllText(DataManager.PromoCacheFilePath + "Promos.moto"));
 
 		OpenGarage();
 		Assert.True(IsOpen(GameScreenType.PopupPromo));
@@ -76,7 +76,7 @@ public class OfferTests : GameTest
 		PromoManager.Scheduler = new PromoScheduler();
 		Races(7, 8);
 		Assert.True(UIManager.CheckIfPopupInTheList(GameScreenType.Garage, PopupType.PopupPromo));
-		Assert.Equal(0, PromoManager.Scheduler.LastScheduledPromoOnTop);
+		Assert.Equal(1, PromoManager.Scheduler.LastScheduledPromoOnTop);
 	}
 
 	[Fact]
@@ -160,6 +160,10 @@ public class OfferTests : GameTest
 
 		PromoManager.Data.BuyPromo(PromoSubPopups.SaleCoins);
 		Assert.False(PromoManager.Data.HasPromosToShow());
+		// With nothing left to offer, the popup closes itself.
+		OpenGarage();
+		UIManager.ToggleScreen(GameScreenType.PopupPromo, true);
+		Assert.False(IsOpen(GameScreenType.PopupPromo));
 	}
 
 	[Fact]
