@@ -1,5 +1,3 @@
-using System.Xml.Schema;
-using System.Xml.Serialization;
 using UnityEngine;
 using fgl.SimpleJSON;
 

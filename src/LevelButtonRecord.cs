@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 
 /// <summary>
@@ -13,12 +12,8 @@ public class LevelButtonRecord
 	public bool HasToAnimateStars;
 	public bool HasToAnimateUnlock;
 	public bool IsActivePointer;
-	public LevelButtonRecord.state Mode = LevelButtonRecord.state.locked;
+	public state Mode = state.locked;
 	private LevelRecord _level;
-
-	public LevelButtonRecord()
-	{
-	}
 
 	public void CheckAnimation()
 	{
@@ -26,14 +21,12 @@ public class LevelButtonRecord
 		this.HasToAnimateStars = !this._level.HasShownStarsAnimation() && LevelLineupManager.data.LastSelectedButtonID == this._level.ButtonID;
 		string[] nextLevels = LevelLineupManager.data.NextLevels;
 		// Unlock animates once per level, only when the level is listed among the next levels.
-		this.HasToAnimateUnlock = !this._level.HasShownUnlockAnimation() && Enumerable.Contains<string>((IEnumerable<string>)nextLevels, this._level.ButtonID);
-		return;
+		this.HasToAnimateUnlock = !this._level.HasShownUnlockAnimation() && nextLevels.Contains(this._level.ButtonID);
 	}
 
 	private void CheckPointerAnim()
 	{
 		this.IsActivePointer = TutorialManager.data.GetCurrentPointer().ToString() == this._level.ButtonID;
-		return;
 	}
 
 	public void Reset()
@@ -41,7 +34,6 @@ public class LevelButtonRecord
 		this.SetMode();
 		this.CheckAnimation();
 		this.CheckPointerAnim();
-		return;
 	}
 
 	public void SetUp(LevelRecord level)
@@ -52,13 +44,11 @@ public class LevelButtonRecord
 		this.SetDisplayName();
 		this.CheckAnimation();
 		this.CheckPointerAnim();
-		return;
 	}
 
 	private void SetButtonName()
 	{
 		this.ButtonName = "LevelButton_" + this._level.ButtonID;
-		return;
 	}
 
 	private void SetDisplayName()
@@ -71,7 +61,6 @@ public class LevelButtonRecord
 				return;
 		}
 		this.DisplayName = Lang.Get("LevelName:" + this._level.Name);
-		return;
 	}
 
 	private void SetMode()
@@ -81,14 +70,13 @@ public class LevelButtonRecord
 				// A best time above zero or a recorded attempt both count as finished.
 				if (this._level.LevelCollected.BestTime > 0f || this._level.LevelCollected.Tried)
 				{
-						this.Mode = LevelButtonRecord.state.finished;
+						this.Mode = state.finished;
 						return;
 				}
-				this.Mode = LevelButtonRecord.state.play;
+				this.Mode = state.play;
 				return;
 		}
-		this.Mode = LevelButtonRecord.state.locked;
-		return;
+		this.Mode = state.locked;
 	}
 
 	public enum state

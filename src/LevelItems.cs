@@ -9,8 +9,4 @@ public class LevelItems
 	public int BoostMagnetCrates;
 	public int CoinCrates;
 	public int DiamondEggs;
-
-	public LevelItems()
-	{
-	}
 }
