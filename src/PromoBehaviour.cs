@@ -32,9 +32,9 @@ public class PromoBehaviour : MonoBehaviour
 		// Clear the previous instances first, since OnEnable and SetTopPromo both rebuild the list
 		// and would otherwise stack duplicates.
 		PromoSubBehaviour[] componentsInChildren = transform.GetComponentsInChildren<PromoSubBehaviour>();
-		foreach (PromoSubBehaviour promoSubpopupBehaviour in componentsInChildren)
+		foreach (PromoSubBehaviour promoSub in componentsInChildren)
 		{
-			Object.Destroy(promoSubpopupBehaviour.gameObject);
+			Object.Destroy(promoSub.gameObject);
 		}
 		_promos = PromoManager.GetPromosList(_promoID);
 		// Nothing left to offer, so the popup closes itself instead of showing empty.
@@ -45,32 +45,32 @@ public class PromoBehaviour : MonoBehaviour
 		}
 		foreach (PromoRecord promo in _promos)
 		{
-			GameObject gameObject = Resources.Load(promo.GetPrefabLocation()) as GameObject;
-			if (gameObject == null)
+			GameObject prefab = Resources.Load(promo.GetPrefabLocation()) as GameObject;
+			if (prefab == null)
 			{
 				Debug.LogError("Wrong promo location " + promo.GetPrefabLocation());
 				continue;
 			}
-			GameObject gameObject2 = Object.Instantiate(gameObject);
-			if (gameObject2 == null)
+			GameObject promoObject = Object.Instantiate(prefab);
+			if (promoObject == null)
 			{
 				Debug.LogError("Wrong promo location " + promo.GetPrefabLocation());
 				continue;
 			}
-			gameObject2.name = promo.GetName();
-			gameObject2.layer = LayerMask.NameToLayer("UI");
+			promoObject.name = promo.GetName();
+			promoObject.layer = LayerMask.NameToLayer("UI");
 			// Reset scale and position after parenting so the prefab's own transform does not
 			// carry over into the container.
-			gameObject2.transform.SetParent(Container);
-			gameObject2.transform.localScale = Vector3.one;
-			gameObject2.transform.localPosition = Vector3.zero;
-			PromoSubBehaviour component = gameObject2.GetComponent<PromoSubBehaviour>();
-			if (component != null)
+			promoObject.transform.SetParent(Container);
+			promoObject.transform.localScale = Vector3.one;
+			promoObject.transform.localPosition = Vector3.zero;
+			PromoSubBehaviour promoSub = promoObject.GetComponent<PromoSubBehaviour>();
+			if (promoSub != null)
 			{
-				component.SetUp(promo);
-				component.SetCallbacks(SuccessCallbackOnButton, ErrorCallbackOnButton);
+				promoSub.SetUp(promo);
+				promoSub.SetCallbacks(SuccessCallbackOnButton, ErrorCallbackOnButton);
 			}
-			Utils.Active(gameObject2, true);
+			Utils.Active(promoObject, true);
 		}
 	}
 
@@ -97,7 +97,7 @@ public class PromoBehaviour : MonoBehaviour
 		case GameScreenType.Garage:
 		{
 			Transform screen = UIManager.GetScreen(GameScreenType.Garage);
-			GarageBehaviour2 component2 = screen.GetComponent<GarageBehaviour2>();
+			GarageBehaviour2 garage = screen.GetComponent<GarageBehaviour2>();
 			// Only when a purchase just unlocked a bike does the garage jump to it and centre its
 			// toggle.
 			BikeRecord justUnlockedBike = BikeLineupManager.data.GetJustUnlockedBike();
@@ -105,9 +105,9 @@ public class PromoBehaviour : MonoBehaviour
 			{
 				break;
 			}
-			component2.ShowBike(justUnlockedBike);
-			((Transform)component2.transform.Find("BikeCustomizePanel/BikePanel")).GetComponent<StylePanelBehaviour2>().SetToggleByIndex(BikeLineupManager.data.GetBikeIndex(justUnlockedBike));
-			((Transform)component2.transform.Find("BikeCustomizePanel/BikePanel")).GetComponent<StylePanelBehaviour2>().CenterOnActiveToggle();
+			garage.ShowBike(justUnlockedBike);
+			garage.transform.Find("BikeCustomizePanel/BikePanel").GetComponent<StylePanelBehaviour2>().SetToggleByIndex(BikeLineupManager.data.GetBikeIndex(justUnlockedBike));
+			garage.transform.Find("BikeCustomizePanel/BikePanel").GetComponent<StylePanelBehaviour2>().CenterOnActiveToggle();
 			break;
 		}
 		case GameScreenType.PopupShop:

@@ -9,11 +9,11 @@ public class PromoButtonBehaviour : MonoBehaviour
 	{
 		if (DataManager.RaceCount < 6)
 		{
-			Utils.Active(base.gameObject, false);
+			Utils.Active(gameObject, false);
 		}
 		else
 		{
-			Utils.Active(base.gameObject, PromoManager.Data.HasPromosToShow());
+			Utils.Active(gameObject, PromoManager.Data.HasPromosToShow());
 		}
 	}
 }

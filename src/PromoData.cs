@@ -24,29 +24,29 @@ public class PromoData
 
     public bool HasPromosToShow()
     {
-        int num = 0;
-        foreach (PromoRecord value in _promos.Values)
+        int availableCount = 0;
+        foreach (PromoRecord promo in _promos.Values)
         {
-            if (value.ShowPromo())
+            if (promo.ShowPromo())
             {
-                num++;
+                availableCount++;
             }
             else
             {
 				// A hidden offer with no store price yet makes the whole check fail, so nothing is
 				// shown until prices arrive.
-				if (value.GetPrice() == string.Empty)
+				if (promo.GetPrice() == string.Empty)
 				{
 					if (Debug.isDebugBuild)
 					{
-						Debug.LogError("Price Neatnāca... " + value.Type);
+						Debug.LogError("Price Neatnāca... " + promo.Type);
 					}
 					return false;
 				}
             }
         }
-        _availablePromos = num;
-        return num > 0;
+        _availablePromos = availableCount;
+        return availableCount > 0;
     }
 
     public List<PromoRecord> GetPromos(int value)
@@ -54,26 +54,26 @@ public class PromoData
         List<PromoRecord> list = new List<PromoRecord>();
         // Picks which offer goes first, e.g. value 5 with 4 available gives 1, matched against the
         // enum value of Type. If HasPromosToShow last counted zero, no offer goes first.
-        int num = _availablePromos > 0 ? value % _availablePromos : 0;
-        PromoRecord item = null;
-        foreach (PromoRecord value2 in _promos.Values)
+        int topIndex = _availablePromos > 0 ? value % _availablePromos : 0;
+        PromoRecord topPromo = null;
+        foreach (PromoRecord promo in _promos.Values)
         {
-            if (!value2.ShowPromo())
+            if (!promo.ShowPromo())
             {
                 continue;
             }
             // Matches the enum value, not the position among visible offers, so with hidden offers
             // the chosen slot may match nothing and the order stays as stored.
-            if (num == (int)value2.Type)
+            if (topIndex == (int)promo.Type)
             {
-                item = value2;
+                topPromo = promo;
                 continue;
             }
-            list.Add(value2);
+            list.Add(promo);
         }
-        if (item != null)
+        if (topPromo != null)
         {
-            list.Insert(0, item);
+            list.Insert(0, topPromo);
         }
         return list;
     }
@@ -93,11 +93,10 @@ public class PromoData
 
     public PromoSubPopups StringToPromoEnum(string value)
     {
-        string text = value;
         // A null value falls through to None.
-        if (text != null)
+        if (value != null)
         {
-            switch (text)
+            switch (value)
             {
                 case "offer_1":
                     return PromoSubPopups.SaleStarter;

@@ -5,7 +5,7 @@ public class PromoRecord
     private const string _promoPrefabFolder = "Prefabs/UI/Promos/";
 
     /// <summary>
-    /// Race count above which the starter offer is retired; the check below uses the literal 10.
+    /// Race count above which the starter offer is retired.
     /// </summary>
     private const int StartedPackTill = 10;
 
@@ -86,7 +86,7 @@ public class PromoRecord
 		{
 			return string.Empty;
 		}
-		return "Prefabs/UI/Promos/" + _promoPrefab;
+		return _promoPrefabFolder + _promoPrefab;
 	}
 
 	public string GetName()
@@ -110,13 +110,13 @@ public class PromoRecord
 		switch (Type)
 		{
 		case PromoSubPopups.SaleStarter:
-			if (DataManager.RaceCount > 10)
+			if (DataManager.RaceCount > StartedPackTill)
 			{
 				PlayerPrefs.SetInt("promo" + Type, 1);
 			}
 			// Owning bike 17, which the starter pack unlocks, retires the starter offer.
-			BikeRecord bikeByID = BikeLineupManager.data.GetBikeByID(17);
-			if (!bikeByID.IsLocked())
+			BikeRecord starterBike = BikeLineupManager.data.GetBikeByID(17);
+			if (!starterBike.IsLocked())
 			{
 				PlayerPrefs.SetInt("promo" + Type, 1);
 			}
@@ -210,12 +210,12 @@ public class PromoRecord
 			discount = 0.9f;
 			break;
 		}
-		int num = (int)((float)microPrice / (1f - discount));
-		int num2 = num % 10;
+		int wasPrice = (int)(microPrice / (1f - discount));
+		int lastDigit = wasPrice % 10;
 		// Raises the last digit to 9, so the shown value always ends in 9.
-		num += 9 - num2;
-		float num3 = (float)num / 100f;
-		return Lang.Get("UI:Worth") + " " + num3.ToString("F2");
+		wasPrice += 9 - lastDigit;
+		float wasPriceInUnits = wasPrice / 100f;
+		return Lang.Get("UI:Worth") + " " + wasPriceInUnits.ToString("F2");
 	}
 
 	private void SetPromoID()
@@ -257,15 +257,15 @@ public class PromoRecord
                 return;
             case PromoSubPopups.SaleStarter:
                 {
-                    BikeRecord bikeByID2 = BikeLineupManager.data.GetBikeByID(17);
-                    if (bikeByID2 != null)
+                    BikeRecord starterBike = BikeLineupManager.data.GetBikeByID(17);
+                    if (starterBike != null)
                     {
-                        bikeByID2.setLock(false);
+                        starterBike.setLock(false);
                     }
-                    bikeByID2 = BikeLineupManager.data.GetBikeByID(18);
-                    if (bikeByID2 != null)
+                    starterBike = BikeLineupManager.data.GetBikeByID(18);
+                    if (starterBike != null)
                     {
-                        bikeByID2.setLock(false);
+                        starterBike.setLock(false);
                     }
                     break;
                 }
@@ -287,9 +287,9 @@ public class PromoRecord
             case PromoSubPopups.SaleAllCharNCoins:
                 {
                     BikeRecord[] bikeArray = BikeLineupManager.data.GetBikeArray();
-                    foreach (BikeRecord bikeRecord2 in bikeArray)
+                    foreach (BikeRecord bikeRecord in bikeArray)
                     {
-                        bikeRecord2.setLock(false);
+                        bikeRecord.setLock(false);
                     }
                     PlayerPrefs.SetInt("promo" + PromoSubPopups.SaleAllChars, 1);
                     PlayerPrefs.SetInt("promo" + PromoSubPopups.SaleStarter, 1);

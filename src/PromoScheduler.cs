@@ -44,17 +44,17 @@ public class PromoScheduler
 		_lastRaceCheck = DataManager.RaceCount;
 		_regularCounter++;
 		Save();
-		int num = DataManager.RaceCount - _onAppStartCounter;
+		int racesThisSession = DataManager.RaceCount - _onAppStartCounter;
 		Save();
 		// Second race of a session for a player with at least 6 races: shows the current offer
 		// without advancing the rotation.
-		if (num == 2 && DataManager.RaceCount >= 6)
+		if (racesThisSession == _afterReentryInTheGameCount && DataManager.RaceCount >= _afterRaceCount)
 		{
 			ShowPromos(false);
 			return;
 		}
 		// Otherwise the popup is queued only every 6 counted races.
-		if (_regularCounter < 6)
+		if (_regularCounter < _afterRaceCount)
 		{
 			return;
 		}
@@ -80,15 +80,11 @@ public class PromoScheduler
 			priority = PopupPriority.MEDIUM,
 			Param = LastScheduledPromoOnTop.ToString()
 		};
-		Popup item = popup;
-		UIManager.AddPopup(item);
+		UIManager.AddPopup(popup);
 		if (withIncreaseOfTime)
 		{
 			// The popup already holds the old value; the next one uses the advanced index.
 			LastScheduledPromoOnTop = _scheduledPromoOnTop + 1;
-		}
-		if (withIncreaseOfTime)
-		{
 			_scheduledPromoOnTop++;
 		}
 		// Restarts the count of races between regular popups.
@@ -105,12 +101,12 @@ public class PromoScheduler
 				Debug.Log("File Doesnt exist, create Promo-Cache folder");
 				Directory.CreateDirectory(DataManager.PromoCacheFilePath);
 			}
-			JSONClass jSONClass = new JSONClass();
-			jSONClass["ScheduledPromoOnTop"].AsInt = _scheduledPromoOnTop;
-			jSONClass["LastScheduledPromoOnTop"].AsInt = LastScheduledPromoOnTop;
-			jSONClass["LastRaceCheck"].AsInt = _lastRaceCheck;
-			jSONClass["RegularCounter"].AsInt = _regularCounter;
-			string contents = jSONClass.ToString();
+			JSONClass json = new JSONClass();
+			json["ScheduledPromoOnTop"].AsInt = _scheduledPromoOnTop;
+			json["LastScheduledPromoOnTop"].AsInt = LastScheduledPromoOnTop;
+			json["LastRaceCheck"].AsInt = _lastRaceCheck;
+			json["RegularCounter"].AsInt = _regularCounter;
+			string contents = json.ToString();
 			// PromoCacheFilePath is joined directly to the file name, so it must end with a
 			// separator.
 			File.WriteAllText(DataManager.PromoCacheFilePath + "Promos.moto", contents);
@@ -149,23 +145,23 @@ public class PromoScheduler
 				}
 				return;
 			}
-			JSONNode jSONNode = JSON.Parse(source);
+			JSONNode json = JSON.Parse(source);
 			// Missing keys leave the field's default, so older or partial files still load.
-			if (jSONNode["ScheduledPromoOnTop"] != null)
+			if (json["ScheduledPromoOnTop"] != null)
 			{
-				_scheduledPromoOnTop = jSONNode["ScheduledPromoOnTop"].AsInt;
+				_scheduledPromoOnTop = json["ScheduledPromoOnTop"].AsInt;
 			}
-			if (jSONNode["LastScheduledPromoOnTop"] != null)
+			if (json["LastScheduledPromoOnTop"] != null)
 			{
-				LastScheduledPromoOnTop = jSONNode["LastScheduledPromoOnTop"].AsInt;
+				LastScheduledPromoOnTop = json["LastScheduledPromoOnTop"].AsInt;
 			}
-			if (jSONNode["LastRaceCheck"] != null)
+			if (json["LastRaceCheck"] != null)
 			{
-				_lastRaceCheck = jSONNode["LastRaceCheck"].AsInt;
+				_lastRaceCheck = json["LastRaceCheck"].AsInt;
 			}
-			if (jSONNode["RegularCounter"] != null)
+			if (json["RegularCounter"] != null)
 			{
-				_regularCounter = jSONNode["RegularCounter"].AsInt;
+				_regularCounter = json["RegularCounter"].AsInt;
 			}
 		}
 		catch (Exception e)

@@ -50,8 +50,7 @@ public class PromoSubBehaviour : MonoBehaviour
 		NumberFormatInfo numberFormatInfo = (NumberFormatInfo)CultureInfo.InvariantCulture.NumberFormat.Clone();
 		// Groups thousands with spaces regardless of device culture, e.g. 25000 shows as "25 000".
 		numberFormatInfo.NumberGroupSeparator = " ";
-		string text = _promo.GetCurrencyAmount().ToString("#,0", numberFormatInfo);
-		CoinsPromoText.text = text;
+		CoinsPromoText.text = _promo.GetCurrencyAmount().ToString("#,0", numberFormatInfo);
 	}
 
 	private void SetTagText()
@@ -61,8 +60,7 @@ public class PromoSubBehaviour : MonoBehaviour
 
 	private void SetFakeWasPrice()
 	{
-		string fakeWasPrice = _promo.GetFakeWasPrice();
-		WorthText.text = fakeWasPrice;
+		WorthText.text = _promo.GetFakeWasPrice();
 	}
 
 	public void SetCallbacks(System.Action<string> successCall, System.Action<string> errorCall)
