@@ -33,7 +33,7 @@ public class AccelerometerInputTest : MonoBehaviour
 
 		if (useLerp)
 		{
-			lowPassValueX = Mathf.Lerp(lowPassValueX, (float)inputAccelerationX, LowPassFilterFactor); //--> 실제 데이터 값이 lowPassValueX 치고 들어가서 나온 다항식
+			lowPassValueX = Mathf.Lerp(lowPassValueX, inputAccelerationX, LowPassFilterFactor); //--> 실제 데이터 값이 lowPassValueX 치고 들어가서 나온 다항식
 			// The smoothed value is dead-zoned again, since the lerp only approaches zero.
 			if(!(Mathf.Abs(lowPassValueX) >= 0.01))
 			{

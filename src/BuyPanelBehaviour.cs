@@ -60,8 +60,7 @@ public class BuyPanelBehaviour : MonoBehaviour
 	/// </summary>
 	private void SetMoneyText()
 	{
-		string priceText = this.TransformIntToMoneyFormat(_bikeRecord.Price);
-		this.MoneyText.text = priceText;
+		this.MoneyText.text = this.TransformIntToMoneyFormat(_bikeRecord.Price);
 	}
 
 	/// <summary>
@@ -103,8 +102,6 @@ public class BuyPanelBehaviour : MonoBehaviour
 		NumberFormatInfo numberInfo = (NumberFormatInfo)CultureInfo.InvariantCulture.NumberFormat.Clone();
 		numberInfo.NumberGroupSeparator = " ";
 		// Groups thousands with spaces, e.g. 1234567 becomes "1 234 567"; zero still shows "0".
-		string number = amount.ToString("#,0", numberInfo);
-
-		return number;
+		return amount.ToString("#,0", numberInfo);
 	}
 }

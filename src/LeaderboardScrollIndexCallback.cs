@@ -10,20 +10,19 @@ public class LeaderboardScrollIndexCallback : MonoBehaviour {
 	/// </summary>
 	void ScrollCellIndex(int idx)
 	{
-		string gameObjectName = "Cell_" + idx;
-		gameObject.name = gameObjectName;
+		gameObject.name = "Cell_" + idx;
 		
 		_entryBehaviour=GetComponent<LeaderboardEntryBehaviour>();
-		LeaderboardRecord id = GetIndex (idx);
+		LeaderboardRecord record = GetRecord (idx);
 		
-		_entryBehaviour.setData(id);
+		_entryBehaviour.setData(record);
 	}
 	
 	/// <summary>
 	/// Reads from whichever tab is selected, so SelectedType must match the list that was used to
 	/// set the item count.
 	/// </summary>
-	LeaderboardRecord GetIndex(int index) {
+	LeaderboardRecord GetRecord(int index) {
 		
 		
 		switch(MultiplayerManager.Leaderboard.SelectedType)

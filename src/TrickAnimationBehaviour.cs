@@ -163,15 +163,15 @@ public class TrickAnimationBehaviour : MonoBehaviour
 
         // Throws if no band's MaxAngle exceeds rotationDelta, so the last band needs a large
         // enough MaxAngle.
-        var lan = Landings.First(l => l.MaxAngle > rotationDelta);
-        if (lan.Reward == 0)
+        var landing = Landings.First(l => l.MaxAngle > rotationDelta);
+        if (landing.Reward == 0)
         {
             // No animation plays on this path, so the lock must be released here.
             Interlocked.Exchange(ref _playing, 0);
             yield break;
         }
 
-        yield return ShowTrickAward(Lang.Get(lan.Title), lan.Reward, lan.Color);            
+        yield return ShowTrickAward(Lang.Get(landing.Title), landing.Reward, landing.Color);            
     }
 
     [Serializable]

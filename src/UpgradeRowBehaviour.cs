@@ -8,7 +8,7 @@ public class UpgradeRowBehaviour : MonoBehaviour {
 	
 	Button _buyBtn;
 	GameObject _fakeBtn;
-	Text _btnTxtl;
+	Text _btnTxt;
 	Text _typeTxt;
 	Text _levelTxt;
 	UpgradeLevelBarBehaviour _barPanel;
@@ -23,7 +23,7 @@ public class UpgradeRowBehaviour : MonoBehaviour {
 	void Awake() {
 		_buyBtn=transform.Find("Button").GetComponent<Button>();
 		_fakeBtn = transform.Find("FakeButton").gameObject;
-		_btnTxtl = transform.Find("Button/Text").GetComponent<Text>();
+		_btnTxt = transform.Find("Button/Text").GetComponent<Text>();
 		_typeTxt=transform.Find("TypeTxt").GetComponent<Text>();
 		_levelTxt=transform.Find("LevelTxt").GetComponent<Text>();
 		_barPanel=transform.Find("ScrollView/Content").GetComponent<UpgradeLevelBarBehaviour>();
@@ -56,21 +56,21 @@ public class UpgradeRowBehaviour : MonoBehaviour {
 	void SetBuyBtn() {
 		if(_upgrade.HasMaxReached())
 		{
-			if(_btnTxtl.gameObject.activeSelf)
-				_btnTxtl.gameObject.SetActive(false);
+			if(_btnTxt.gameObject.activeSelf)
+				_btnTxt.gameObject.SetActive(false);
 			
 			if(!_fakeBtn.activeSelf)
 				_fakeBtn.SetActive(true);
 		}
 		else
 		{
-			if(!_btnTxtl.gameObject.activeSelf)
-				_btnTxtl.gameObject.SetActive(true);
+			if(!_btnTxt.gameObject.activeSelf)
+				_btnTxt.gameObject.SetActive(true);
 			
 			if(_fakeBtn.activeSelf)
 				_fakeBtn.SetActive(false);
 
-			_btnTxtl.text=_upgrade.GetNextLevelPrice();
+			_btnTxt.text=_upgrade.GetNextLevelPrice();
 		}
 	}
 	
