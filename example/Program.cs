@@ -5,15 +5,15 @@ using fgl.SimpleJSON;
 using UnityEngine;
 
 /// <summary>
-/// Plays the engine's part: one pass through every job of the game's scripts on the objects of a
+/// Plays the engine's part: one pass through every feature of the game's scripts on the objects of a
 /// scene, with the player's clicks and the rest of the game's calls, printing what the screens show.
 /// Each run is a fresh install: the data folder starts empty.
 /// </summary>
 public static class Program
 {
-	static void Print(string job, string shown)
+	static void Print(string feature, string shown)
 	{
-		Console.WriteLine(job.PadRight(20) + shown);
+		Console.WriteLine(feature.PadRight(20) + shown);
 	}
 
 	static string Screens()
