@@ -72,7 +72,6 @@ public class GiftTests : GameTest
 	{
 		GiftBoxUsageRecord record = GiftBoxUsageRecord.Load("claim");
 		int claimed = 0;
-		Scene.Canvas.SetActive(true);
 		UIManager.ShowClaimPopup(RewardType.Cups, 30, record, () => claimed++);
 		Assert.Equal("+30", Scene.Claim.CoinPanelText.text);
 		Assert.True(Scene.Claim.CupImage.gameObject.activeSelf);
